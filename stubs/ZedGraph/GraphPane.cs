@@ -92,13 +92,11 @@ namespace ZedGraph
     {
         public BarItem(string label, PointPairList points, Color color)
         {
-            this.Label = label;
             this.Points = points;
             this.Color = color;
             this.Bar = new Bar();
         }
 
-        public string Label { get; private set; }
         public PointPairList Points { get; private set; }
         public Color Color { get; private set; }
         public Bar Bar { get; private set; }

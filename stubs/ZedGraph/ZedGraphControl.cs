@@ -9,6 +9,8 @@ namespace ZedGraph
     public class ZedGraphControl : UserControl
     {
         private const int Ticks = 5;
+        private static readonly StringFormat center = new StringFormat { Alignment = StringAlignment.Center };
+        private static readonly StringFormat right = new StringFormat { Alignment = StringAlignment.Far, LineAlignment = StringAlignment.Center };
 
         public ZedGraphControl()
         {
@@ -47,8 +49,6 @@ namespace ZedGraph
                 return;
             }
 
-            var center = new StringFormat { Alignment = StringAlignment.Center };
-            var right = new StringFormat { Alignment = StringAlignment.Far, LineAlignment = StringAlignment.Center };
             g.DrawString(pane.Title.Text, this.Font, Brushes.Black, this.Width / 2f, 8, center);
             g.DrawRectangle(Pens.Black, area);
 
