@@ -1,6 +1,8 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using JCAMPViewer.JCAMP;
 using Xunit;
 
@@ -27,10 +29,23 @@ namespace JCAMPViewer.Tests
             Assert.Equal(new double[] { 20, 40, 60, 80, -10, 120 }, scan.Points.Select(p => p.Y));
         }
 
-        [Fact]
-        public void ParsesXYPairs()
+        [Theory]
+        [InlineData("ja-JP")]
+        [InlineData("de-DE")]
+        public void ParsesXYPairsWithFactorsInAnyCulture(string culture)
         {
-            var scan = Assert.Single(new JCAMPParser().Parse(Data("pairs.jdx")).ScanData);
+            var saved = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo(culture);
+            SpectrumData spec;
+            try
+            {
+                spec = new JCAMPParser().Parse(Data("pairs.jdx"));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = saved;
+            }
+            var scan = Assert.Single(spec.ScanData);
 
             Assert.Equal(new double[] { 1, 2, -0.5 }, scan.Points.Select(p => p.X));
             Assert.Equal(new double[] { 5, 7, 3 }, scan.Points.Select(p => p.Y));

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text;
 using System.IO;
 
@@ -77,28 +78,28 @@ namespace JCAMPViewer.JCAMP
         {
             if (label.Equals("XFACTOR"))
             {
-                if (!double.TryParse(value, out m_xfactor))
+                if (!double.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_xfactor))
                 {
                     throw new JCAMPException(string.Format("'##{0}={1}' の値を数値に変換できません。", label, value));
                 }
             }
             else if (label.Equals("YFACTOR"))
             {
-                if (!double.TryParse(value, out m_yfactor))
+                if (!double.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_yfactor))
                 {
                     throw new JCAMPException(string.Format("'##{0}={1}' の値を数値に変換できません。", label, value));
                 }
             }
             else if (label.Equals("DELTAX"))
             {
-                if (!double.TryParse(value, out m_deltax))
+                if (!double.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_deltax))
                 {
                     throw new JCAMPException(string.Format("'##{0}={1}' の値を数値に変換できません。", label, value));
                 }
             }
             else if (label.Equals(".OBSERVE FREQUENCY"))
             {
-                if (!double.TryParse(value, out m_frequency))
+                if (!double.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_frequency))
                 {
                     throw new JCAMPException(string.Format("'##{0}={1}' の値を数値に変換できません。", label, value));
                 }
@@ -182,7 +183,7 @@ namespace JCAMPViewer.JCAMP
 
                             scan.Points.Add(new ScanData.Point(px, py));
 
-                            x += m_deltax;
+                            x += m_deltax / m_xfactor;
                         }
                     }
                     else
@@ -190,8 +191,8 @@ namespace JCAMPViewer.JCAMP
                         // XY..XY形式
                         for (int i = 0; i < data.Count - 1; i += 2)
                         {
-                            double x = data[i];
-                            double y = data[i + 1];
+                            double x = data[i] * m_xfactor;
+                            double y = data[i + 1] * m_yfactor;
 
                             x /= m_frequency;
                             scan.Points.Add(new ScanData.Point(x, y));
@@ -241,7 +242,7 @@ namespace JCAMPViewer.JCAMP
             double d;
             foreach (var str in data)
             {
-                if (double.TryParse(str, out d))
+                if (double.TryParse(str, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out d))
                 {
                     result.Add(d);
                 }
