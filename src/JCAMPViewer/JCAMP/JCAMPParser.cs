@@ -147,7 +147,7 @@ namespace JCAMPViewer.JCAMP
         {
             // 各行のスキャンデータを解析する
 
-            bool hasYEqualNotation = scan.Labels["XYDATA"].Equals("(X++(Y..Y))");
+            bool isXPlusPlusYYForm = scan.Labels["XYDATA"].Equals("(X++(Y..Y))");
             int pointCount = 0;
 
             while (m_reader.Peek() >= 0)
@@ -169,7 +169,7 @@ namespace JCAMPViewer.JCAMP
                 List<double> data = SplitXYData(line);
                 if (data.Count >= 2)
                 {
-                    if (hasYEqualNotation)
+                    if (isXPlusPlusYYForm)
                     {
                         // X++(Y..Y)形式
                         double x = data[0];
