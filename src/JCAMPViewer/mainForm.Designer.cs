@@ -121,7 +121,7 @@ namespace JCAMPViewer
             this.Controls.Add(this.splitContainer);
             this.Name = "mainForm";
             this.Text = "JCAMPViewer";
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.mainForm_Load);
             this.splitContainer.Panel1.ResumeLayout(false);
             this.splitContainer.Panel2.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.splitContainer)).EndInit();

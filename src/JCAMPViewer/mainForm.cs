@@ -26,7 +26,7 @@ namespace JCAMPViewer
             InitializeComponent();
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void mainForm_Load(object sender, EventArgs e)
         {
         }
 
